@@ -22,7 +22,7 @@ public class exitlevelmenu : MonoBehaviour {
             {
                 Debug.Log("Touch");
                 
-                Application.LoadLevel("Main Menu");
+                Application.LoadLevel("mainMenu");
             }
 
             i++;

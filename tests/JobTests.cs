@@ -20,10 +20,10 @@ public class JobTests
     }
 
     [Fact]
-    public void LevelMenuOpensTheFirstTileAndAnUnlockedOne()
+    public void LevelMenuOpensTheFirstTileAnUnlockedOneAndExits()
     {
-        var lines = Play("click Play", Level1, "hit bitis", Menu, "show", "tap 650 400");
-        InOrder(lines, "scene level1", "scene levelmenu", "tile level02 level2Unlock", "scene level2");
+        var lines = Play("click Play", Level1, "hit bitis", Menu, "show", "tap 1180 100", "click Play", "tap 650 400");
+        InOrder(lines, "scene level1", "scene levelmenu", "tile level02 level2Unlock", "scene mainMenu", "scene levelmenu", "scene level2");
     }
 
     [Fact]
