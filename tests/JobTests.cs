@@ -4,12 +4,6 @@ using static Session;
 
 public class JobTests
 {
-    const string Level1 = "tap 470 400";
-    const string Again = "tap 600 250";
-    const string Menu = "tap 400 250";
-    const string Next = "tap 850 250";
-    const string Switch = "tap 1230 670";
-
     [Fact]
     public void MainMenuHighlightsItemsPlaysAndQuits()
     {
@@ -37,7 +31,7 @@ public class JobTests
     {
         var commands = new[] { "click Play", Level1, "wait 4", "show", "hit cone2_fbx", "show", Again, "wait 11", "show", Menu, Level1,
             "hit bitis", Next, "hit araba", "show", Again };
-        commands = commands.Concat(Enumerable.Repeat(new[] { "hit bitis", Next }, 9).SelectMany(pair => pair)).Append("show").ToArray();
+        commands = commands.Concat(Finishes(9)).Append("show").ToArray();
         var lines = Play(commands);
         InOrder(lines, "scene level1", "gui Box 654,42,35,35 \"6\"",
             "ad: interstitial", "timeScale 0", "gui Label 480,240,256,72 \"CRASHED!\"",

@@ -8,14 +8,47 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-static class Session
+class Session
 {
-    public static string[] Play(params string[] commands)
+    public const string Level1 = "tap 470 400";
+    public const string Again = "tap 600 250";
+    public const string Menu = "tap 400 250";
+    public const string Next = "tap 850 250";
+    public const string Switch = "tap 1230 670";
+
+    readonly StringWriter output = new StringWriter();
+
+    public Session()
     {
         PlayerPrefs.DeleteAll();
-        var output = new StringWriter();
-        Host.Run(new StringReader(string.Join("\n", commands)), output);
+        Engine.Start(output, Host.Scenes());
+    }
+
+    public static string[] Play(params string[] commands)
+    {
+        return new Session().Do(commands);
+    }
+
+    public string[] Do(params string[] commands)
+    {
+        Host.Read(new StringReader(string.Join("\n", commands)), output);
         return output.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+    }
+
+    public static List<string[]> Shows(string[] lines)
+    {
+        var starts = Enumerable.Range(0, lines.Length).Where(i => lines[i].StartsWith("timeScale")).Append(lines.Length).ToList();
+        return starts.Zip(starts.Skip(1), (from, to) => lines[from..to]).ToList();
+    }
+
+    public static IEnumerable<string> Labels(string[] shown)
+    {
+        return shown.Where(line => line.StartsWith("gui Label")).Select(line => line.Split('"')[1]);
+    }
+
+    public static string[] Finishes(int count)
+    {
+        return Enumerable.Repeat(new[] { "hit bitis", Next }, count).SelectMany(pair => pair).ToArray();
     }
 
     public static List<Vector3> Positions(string[] lines, string name)
