@@ -56,7 +56,7 @@ namespace UnityEngine
             }
         }
 
-        public static void Call(MonoBehaviour script, string message, object argument = null)
+        internal static void Call(MonoBehaviour script, string message, object argument = null)
         {
             var method = script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             var arguments = method?.GetParameters().Length == 1 ? new[] { argument } : null;
