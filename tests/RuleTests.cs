@@ -57,11 +57,12 @@ public class RuleTests
         animation.isPlaying = true;
         session.Do("hit araba", "show");
         animation.isPlaying = false;
-        var shows = Shows(session.Do("wait 0.02", "show"));
-        Assert.Contains("scene level" + level, session.Do());
+        var lines = session.Do("wait 0.02", "show");
+        var shows = Shows(lines);
+        Assert.Contains("scene level" + level, lines);
         Assert.Empty(Labels(shows[0]));
         Assert.Equal(new[] { "CRASHED!" }, Labels(shows[1]));
-        Assert.Equal(1, session.Do().Count(line => line == "ad: interstitial"));
+        Assert.Equal(1, lines.Count(line => line == "ad: interstitial"));
     }
 
     [Fact]

@@ -14,7 +14,7 @@ namespace UnityEngine
 
         static (string name, Action build)[] scenes = Array.Empty<(string, Action)>();
         static int? pending;
-        internal static List<GameObject> objects = new List<GameObject>();
+        static List<GameObject> objects = new List<GameObject>();
 
         public static TextWriter output { get; private set; } = Console.Out;
         public static bool quit { get; private set; }

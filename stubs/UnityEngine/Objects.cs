@@ -57,7 +57,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            return Engine.objects.FirstOrDefault(found => found.name == name);
+            return Engine.sceneObjects.FirstOrDefault(found => found.name == name);
         }
 
         public T AddComponent<T>() where T : Component
