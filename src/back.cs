@@ -12,6 +12,7 @@ public class back : MonoBehaviour {
 		if(Input.GetKeyUp(KeyCode.Escape) == b)
 		{
             Application.LoadLevel("mainMenu");
+            Time.timeScale = 1;
         }
     }
 }

@@ -62,6 +62,7 @@ public class crash : MonoBehaviour {
 	    // Re-arms the interstitial so each crash shows it once.
 	    reklamgoster = 0;
             Time.timeScale = 0;
+            sesoynat();
         }
 
         if (col.gameObject.name == "araba")
@@ -69,6 +70,7 @@ public class crash : MonoBehaviour {
             ShowButton = true;
 	    reklamgoster = 0;
             Time.timeScale = 0;
+            sesoynat();
         }
 
         // Finishing pauses the game but leaves the crash flag as is, so both panels can show if

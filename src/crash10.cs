@@ -53,12 +53,14 @@ public class crash10 : MonoBehaviour {
         {
             ShowButton = true;
             Time.timeScale = 0;
+            sesoynat();
         }
 
         if (col.gameObject.name == "araba")
         {
             ShowButton = true;
             Time.timeScale = 0;
+            sesoynat();
         }
 
         if (col.gameObject.name == "bitis")

@@ -21,9 +21,11 @@ public class JobTests
     }
 
     [Fact]
-    public void BackKeyLoadsTheMainMenu()
+    public void BackKeyLoadsTheMainMenuAndUnpausesACrashedLevel()
     {
         Assert.Equal("scene mainMenu", Play("click Play", "key Escape").Last());
+        var lines = Play("click Play", Level1, "hit cone2_fbx", "key Escape", "show");
+        InOrder(lines, "scene level1", "scene mainMenu", "scene mainMenu", "timeScale 1");
     }
 
     [Fact]

@@ -6,12 +6,13 @@ using static Session;
 public class RuleTests
 {
     const string NextButton = "gui Button 746,360,213,216 next";
+    const string Sound = "audio car playing one-shots 1";
 
     [Fact]
-    public void CrashPanelGatesNextOnTheSaveKeyAsksOneAdAndIgnoresOtherObjects()
+    public void CrashPanelGatesNextOnTheSaveKeyAsksOneAdPlaysTheSoundAndIgnoresOtherObjects()
     {
         var lines = Play("click Play", Level1, "hit duvar", "show", "hit cone2_fbx", "wait 1", "show", Again,
-            "hit bitis", "show", Again, "hit cone2_fbx", "show");
+            "hit bitis", "show", Again, "hit araba", "show");
         var shows = Shows(lines);
         Assert.Equal("timeScale 1", shows[0][0]);
         Assert.Empty(Labels(shows[0]));
@@ -19,6 +20,8 @@ public class RuleTests
         Assert.DoesNotContain(NextButton, shows[1]);
         Assert.Contains(NextButton, shows[2]);
         Assert.Contains(NextButton, shows[3]);
+        Assert.Contains(Sound, shows[1]);
+        Assert.Contains(Sound, shows[3]);
         Assert.Equal(2, lines.Count(line => line == "ad: interstitial"));
     }
 
@@ -36,13 +39,15 @@ public class RuleTests
     }
 
     [Fact]
-    public void LastLevelDrawsNoNextButton()
+    public void LastLevelDrawsNoNextButtonAndPlaysTheCrashSound()
     {
         var lines = Play(new[] { "click Play", Level1 }.Concat(Finishes(9))
-            .Concat(new[] { "hit bitis", "show", Again, "hit cone2_fbx", "show" }).ToArray());
+            .Concat(new[] { "hit bitis", "show", Again, "hit cone2_fbx", "show", Again, "hit araba", "show" }).ToArray());
         var shows = Shows(lines);
         Assert.Equal(new[] { "BRAVO!" }, Labels(shows[0]));
         Assert.Equal(new[] { "CRASHED!" }, Labels(shows[1]));
+        Assert.Contains(Sound, shows[1]);
+        Assert.Contains(Sound, shows[2]);
         Assert.DoesNotContain(lines, line => line.EndsWith(" next"));
     }
 
