@@ -22,6 +22,7 @@ public class crash : MonoBehaviour {
     /// showing it.
     /// </summary>
     public int reklamgoster = 0;
+    public int sesoynatildi = 0;
 
     // kod baþýnda 0 (öldün arabadan)
 
@@ -218,14 +219,18 @@ public class crash : MonoBehaviour {
 
     public void sesoynat()
     {
-        // Used for both starting and stopping: the one-shot plays either way, then the source's
-        // own clip is started or stopped.
+        // Used for starting; sesdurdur stops and plays the one-shot on its first call only, as
+        // OnGUI calls it on every pass while an end panel shows.
         audio.PlayOneShot(sound);
         audio.Play();
     }
     public void sesdurdur()
     {
-        audio.PlayOneShot(sound);
+        if (sesoynatildi == 0)
+        {
+            audio.PlayOneShot(sound);
+            sesoynatildi = 1;
+        }
         audio.Stop();
     }
 }

@@ -18,6 +18,7 @@ public class crash10 : MonoBehaviour {
     /// Cleared only by the retry and menu buttons, not on collision.
     /// </summary>
     public int reklamgoster = 0;
+    public int sesoynatildi = 0;
 
     // kod baþýnda 0 (öldün arabadan)
 
@@ -177,14 +178,18 @@ public class crash10 : MonoBehaviour {
 
     public void sesoynat()
     {
-        // The one-shot plays, then the source's clip is started; sesdurdur does the same but stops
-        // it.
+        // The one-shot plays, then the source's clip is started; sesdurdur stops it and plays the
+        // one-shot on its first call only.
         audio.PlayOneShot(sound);
         audio.Play();
     }
     public void sesdurdur()
     {
-        audio.PlayOneShot(sound);
+        if (sesoynatildi == 0)
+        {
+            audio.PlayOneShot(sound);
+            sesoynatildi = 1;
+        }
         audio.Stop();
     }
 }

@@ -31,6 +31,8 @@ public class crash2 :  MonoBehaviour {
     public bool ShowfinishButton;//bitiş yolunda durma
 
     public int reklamgoster;//reklam int
+
+    public int sesoynatildi;
 	
 
 
@@ -276,7 +278,11 @@ public class crash2 :  MonoBehaviour {
 	
 	public void sesdurdur()
        {
+       if(sesoynatildi==0)
+       {
        audio.PlayOneShot(sound);//açılış müziği tek seferlik oynat
+       sesoynatildi=1;
+       }
        
        audio.Stop();//müziği durdur
       

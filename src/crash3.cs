@@ -31,6 +31,8 @@ public class crash3 :  MonoBehaviour {
     public bool ShowfinishButton;//bitiş yolunda durma
 
     public int reklamgoster;//reklam int
+
+    public int sesoynatildi;
 	
 
 
@@ -212,10 +214,9 @@ public class crash3 :  MonoBehaviour {
         
         
         
-        // In the timeout panel this button is shown without checking any save key.
-        if (GUI.Button(new Rect(Screen.width/2-Screen.width/4 +Screen.width/3, Screen.height/2,Screen.width/6, Screen.height*3/10), btnnextlevelTexture))
+        if (PlayerPrefs.GetInt("Level4save")==1 && GUI.Button(new Rect(Screen.width/2-Screen.width/4 +Screen.width/3, Screen.height/2,Screen.width/6, Screen.height*3/10), btnnextlevelTexture))
         {
-            Application.LoadLevel("level3");//bir önceki seçtiğimiz level sayfasına gider
+            Application.LoadLevel("level4");//keez olduğumuz 3. Leveldan 4. Levele atlarız
 			
 			 Time.timeScale=1;//oyunu devam ettirirz
         }
@@ -281,7 +282,11 @@ public class crash3 :  MonoBehaviour {
 	
 	public void sesdurdur()
        {
+       if(sesoynatildi==0)
+       {
        audio.PlayOneShot(sound);//açılış müziği tek seferlik oynat
+       sesoynatildi=1;
+       }
        
        audio.Stop();//müziği durdur
       

@@ -27,6 +27,7 @@ public class crash4 : MonoBehaviour
     /// 1 after the first request.
     /// </summary>
     public int reklamgoster = 0;
+    public int sesoynatildi = 0;
 
     public void Start()
     {
@@ -199,8 +200,13 @@ public class crash4 : MonoBehaviour
     public void sesdurdur()
     {
 
-        // Stops the AudioSource's own clip; the PlayOneShot clip is started just before.
-        audio.PlayOneShot(sound);
+        // Stops the AudioSource's own clip; the PlayOneShot clip is started just before, on the
+        // first call only, as OnGUI calls this on every pass while an end panel shows.
+        if (sesoynatildi == 0)
+        {
+            audio.PlayOneShot(sound);
+            sesoynatildi = 1;
+        }
         audio.Stop();
     }
 }

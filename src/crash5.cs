@@ -25,6 +25,7 @@ public class crash5 : MonoBehaviour
     /// OnGUI passes do not request it again.
     /// </summary>
     public int reklamgoster = 0;
+    public int sesoynatildi = 0;
 
     public void Start()
     {
@@ -191,8 +192,13 @@ public class crash5 : MonoBehaviour
     public void sesdurdur()
     {
 
-        // Stop halts the source's own clip; the one-shot clip is started just before.
-        audio.PlayOneShot(sound);
+        // Stop halts the source's own clip; the one-shot clip is started just before, on the first
+        // call only, as OnGUI calls this on every pass while an end panel shows.
+        if (sesoynatildi == 0)
+        {
+            audio.PlayOneShot(sound);
+            sesoynatildi = 1;
+        }
         audio.Stop();
     }
 }

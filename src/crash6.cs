@@ -21,6 +21,7 @@ public class crash6 : MonoBehaviour {
 	
 	
 	public int reklamgoster;
+	public int sesoynatildi;
 	
 	
 	
@@ -208,7 +209,10 @@ public class crash6 : MonoBehaviour {
 	}
 	
 		public virtual void  sesdurdur (){
+		if (sesoynatildi==0){
 		audio.PlayOneShot(sound);
+		sesoynatildi =1;
+		}
 		audio.Stop();
 	}
 }

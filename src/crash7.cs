@@ -21,6 +21,7 @@ public class crash7 : MonoBehaviour {
 	
 	
 	public int reklamgoster;
+	public int sesoynatildi;
 	
 	
 	
@@ -206,7 +207,10 @@ public class crash7 : MonoBehaviour {
 	}
 	
 		public virtual void  sesdurdur (){
+		if (sesoynatildi==0){
 		audio.PlayOneShot(sound);
+		sesoynatildi =1;
+		}
 		audio.Stop();
 	}
 }

@@ -14,6 +14,7 @@ public class crash8 : MonoBehaviour {
     public bool ShowButtonsurebitti;
     public bool ShowfinishButton;
     public int reklamgoster;
+    public int sesoynatildi;
         void Start () {
 	
 	}
@@ -66,7 +67,7 @@ public class crash8 : MonoBehaviour {
     }
     /// <summary>
     /// OnGUI runs several times per frame, so anything done here that is not guarded, like the
-    /// sound calls and the PlayerPrefs write, repeats while a panel is open.
+    /// PlayerPrefs write, repeats while a panel is open.
     /// </summary>
     void OnGUI()
     {
@@ -187,11 +188,16 @@ public class crash8 : MonoBehaviour {
         audio.Play();
     }
     /// <summary>
-    /// Fires the clip once and stops the source, which does not cut off the one-shot.
+    /// Fires the clip on the first call only and stops the source, which does not cut off the
+    /// one-shot.
     /// </summary>
     public void sesdurdur()
     {
-        audio.PlayOneShot(sound);
+        if (sesoynatildi == 0)
+        {
+            audio.PlayOneShot(sound);
+            sesoynatildi = 1;
+        }
         audio.Stop();
     }
 }

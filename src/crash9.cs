@@ -12,6 +12,7 @@ public class crash9 : MonoBehaviour {
     public bool ShowButtonsurebitti;
     public bool ShowfinishButton;
     public int reklamgoster;
+    public int sesoynatildi;
         void Start()
     {
 
@@ -181,11 +182,15 @@ public class crash9 : MonoBehaviour {
         audio.Play();
     }
     /// <summary>
-    /// Stop does not cancel the one-shot started just before it.
+    /// The one-shot plays on the first call only; Stop does not cancel it.
     /// </summary>
     public void sesdurdur()
     {
-        audio.PlayOneShot(sound);
+        if (sesoynatildi == 0)
+        {
+            audio.PlayOneShot(sound);
+            sesoynatildi = 1;
+        }
         audio.Stop();
     }
 }

@@ -37,7 +37,7 @@ public class JobTests
         var lines = Play(commands);
         InOrder(lines, "scene level1", "gui Box 654,42,35,35 \"6\"",
             "ad: interstitial", "timeScale 0", "gui Label 480,240,256,72 \"CRASHED!\"",
-            "scene level1", "gui Label 480,240,256,72 \"Time Out!\"", "scene levelmenu", "scene level1",
+            "scene level1", "gui Label 480,240,256,72 \"Time Out!\"", "audio car stopped one-shots 1", "scene levelmenu", "scene level1",
             "scene level2", "ad: interstitial", "gui Label 480,240,256,72 \"CRASHED!\"", "audio car playing one-shots 1", "scene level2",
             "scene level3", "scene level4", "scene level5", "scene level6", "scene level7", "scene level8", "scene level9",
             "scene level10", "gui Label 480,240,256,72 \"BRAVO!\"");

@@ -51,6 +51,21 @@ public class RuleTests
         Assert.DoesNotContain(lines, line => line.EndsWith(" next"));
     }
 
+    [Fact]
+    public void EndPanelsPlayTheirSoundOnceAndStopTheSourceOnEveryLevel()
+    {
+        var level = new[] { "wait 11", "show", Again, "hit bitis", "wait 0.1", "show", Next };
+        var lines = Play(new[] { "click Play", Level1 }.Concat(Enumerable.Repeat(level, 10).SelectMany(commands => commands)).ToArray());
+        var shows = Shows(lines);
+        Assert.Contains("scene level10", lines);
+        Assert.Equal(20, shows.Count);
+        for (int i = 0; i < shows.Count; i++)
+        {
+            Assert.Equal(new[] { i % 2 == 0 ? "Time Out!" : "BRAVO!" }, Labels(shows[i]));
+            Assert.Contains("audio car stopped one-shots 1", shows[i]);
+        }
+    }
+
     [Theory]
     [InlineData(2)]
     [InlineData(3)]
