@@ -7,9 +7,8 @@ public class back : MonoBehaviour {
 	}
 	
 	public void Update () {
-		var b = true;
 		// GetKeyUp fires once per release, so holding Escape loads the menu only once.
-		if(Input.GetKeyUp(KeyCode.Escape) == b)
+		if(Input.GetKeyUp(KeyCode.Escape))
 		{
             Application.LoadLevel("mainMenu");
             Time.timeScale = 1;

@@ -34,7 +34,6 @@ public class camera : MonoBehaviour
 	
     public void Update ()
     {
-		var m = true;
         var touchNumber = Input.touchCount;
         for(var i=0;i<touchNumber;i++)
         {
@@ -46,7 +45,7 @@ public class camera : MonoBehaviour
                 {
                     if (cameradegiskeni == 0)
                     {
-                        if (cam1.enabled == m)
+                        if (cam1.enabled)
                         {
                             cam1.enabled = false;
                             cam2.enabled = true;
@@ -54,7 +53,7 @@ public class camera : MonoBehaviour
                         }
                         else
                         
-                            if (cam2.enabled == m)
+                            if (cam2.enabled)
                         
                             {
                             cam2.enabled = false;
@@ -62,7 +61,7 @@ public class camera : MonoBehaviour
 							cam1.enabled = false;
                             }
 						
-						else if (cam3.enabled == m)
+						else if (cam3.enabled)
                         {
 							cam1.enabled = true;
 							cam2.enabled = false;

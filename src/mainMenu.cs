@@ -23,9 +23,8 @@ public class mainMenu : MonoBehaviour {
 	
 	public void OnMouseUp () {
 		
-		var p = true;
 		// Quit only when isQuit is set; every other menu item loads scene index 1.
-		if (isQuit == p) {
+		if (isQuit) {
 			
 			Application.Quit();
 		}
