@@ -1,4 +1,3 @@
-#pragma warning disable 0108
 using UnityEngine;
 
 [System.Serializable]
