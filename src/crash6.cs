@@ -74,12 +74,10 @@ public class crash6 : MonoBehaviour {
 	
 	public virtual void  OnGUI (){
 		// Timer box in the top centre, e.g. on 1200x800 it is at (600, 32) and 80x100.
-		Rect rect3 = new Rect ((Screen.width / 2), (Screen.height / 25), (Screen.width / 15), (Screen.height / 8));
-		GUI.Box (rect3,string.Empty);
+		GUI.Box (new Rect ((Screen.width / 2), (Screen.height / 25), (Screen.width / 15), (Screen.height / 8)),string.Empty);
 		
-		Rect rect4=new Rect((Screen.width/2)+(Screen.width / 90),(Screen.height / 25)+(Screen.height / 50) , 35, 35);
 		// Format "0" rounds, so 9.6 seconds left shows as "10".
-		GUI.Box (rect4, string.Empty+timer.ToString("0"), styletime); 
+		GUI.Box (new Rect((Screen.width/2)+(Screen.width / 90),(Screen.height / 25)+(Screen.height / 50) , 35, 35), string.Empty+timer.ToString("0"), styletime); 
 		
 		
 		
@@ -100,16 +98,13 @@ public class crash6 : MonoBehaviour {
 		
 		
 		
-		Rect rect5=new Rect((Screen.width/2)-(Screen.width / 4) , (Screen.height / 2)-(Screen.height *3/10) ,(Screen.width/2), (Screen.height *3/5));
-		GUI.Box (rect5, string.Empty);
+		GUI.Box (new Rect((Screen.width/2)-(Screen.width / 4) , (Screen.height / 2)-(Screen.height *3/10) ,(Screen.width/2), (Screen.height *3/5)), string.Empty);
 		
 		
-		Rect rect7=new Rect((Screen.width/2)-(Screen.width/4) , (Screen.height/2)-(Screen.height*3/10) , (Screen.width/2), (Screen.height*3/5));
-		GUI.Box(rect7, string.Empty);
+		GUI.Box(new Rect((Screen.width/2)-(Screen.width/4) , (Screen.height/2)-(Screen.height*3/10) , (Screen.width/2), (Screen.height*3/5)), string.Empty);
 		
 		
-		Rect rect8=new Rect((Screen.width/2)-(Screen.width/4)+(Screen.width/8) , (Screen.height/2)-(Screen.height / 6) ,(Screen.width / 5),(Screen.height/10));
-		GUI.Label(rect8, "CRASHED!",style);
+		GUI.Label(new Rect((Screen.width/2)-(Screen.width/4)+(Screen.width/8) , (Screen.height/2)-(Screen.height / 6) ,(Screen.width / 5),(Screen.height/10)), "CRASHED!",style);
 		
 		
 		// Buttons are width/6 wide, starting at the panel's left edge (width/4). Menu is at +0,
@@ -139,16 +134,13 @@ public class crash6 : MonoBehaviour {
 			ShowButton = false;
 				ShowfinishButton = false;
 		
-		Rect rect5=new Rect((Screen.width/2)-(Screen.width / 4) , (Screen.height / 2)-(Screen.height *3/10) ,(Screen.width/2), (Screen.height *3/5));
-		GUI.Box (rect5, string.Empty);
+		GUI.Box (new Rect((Screen.width/2)-(Screen.width / 4) , (Screen.height / 2)-(Screen.height *3/10) ,(Screen.width/2), (Screen.height *3/5)), string.Empty);
 		
 		
-		Rect rect7=new Rect((Screen.width/2)-(Screen.width/4) , (Screen.height/2)-(Screen.height*3/10) , (Screen.width/2), (Screen.height*3/5));
-		GUI.Box(rect7, string.Empty);
+		GUI.Box(new Rect((Screen.width/2)-(Screen.width/4) , (Screen.height/2)-(Screen.height*3/10) , (Screen.width/2), (Screen.height*3/5)), string.Empty);
 		
 		
-		Rect rect8=new Rect((Screen.width/2)-(Screen.width/4)+(Screen.width/8) , (Screen.height/2)-(Screen.height / 6) ,(Screen.width / 5),(Screen.height/10));
-		GUI.Label(rect8, "Time Out!",style);
+		GUI.Label(new Rect((Screen.width/2)-(Screen.width/4)+(Screen.width/8) , (Screen.height/2)-(Screen.height / 6) ,(Screen.width / 5),(Screen.height/10)), "Time Out!",style);
 		
 	// Called on every OnGUI pass while this panel shows.
 	sesdurdur();
@@ -167,16 +159,13 @@ public class crash6 : MonoBehaviour {
 		}
 		if (ShowfinishButton){
 		
-		Rect rect5=new Rect((Screen.width/2)-(Screen.width / 4) , (Screen.height / 2)-(Screen.height *3/10) ,(Screen.width/2), (Screen.height *3/5));
-		GUI.Box (rect5, string.Empty);
+		GUI.Box (new Rect((Screen.width/2)-(Screen.width / 4) , (Screen.height / 2)-(Screen.height *3/10) ,(Screen.width/2), (Screen.height *3/5)), string.Empty);
 		
 		
-		Rect rect7=new Rect((Screen.width/2)-(Screen.width/4) , (Screen.height/2)-(Screen.height*3/10) , (Screen.width/2), (Screen.height*3/5));
-		GUI.Box(rect7, string.Empty);
+		GUI.Box(new Rect((Screen.width/2)-(Screen.width/4) , (Screen.height/2)-(Screen.height*3/10) , (Screen.width/2), (Screen.height*3/5)), string.Empty);
 		
 		
-		Rect rect8=new Rect((Screen.width/2)-(Screen.width/4)+(Screen.width/8) , (Screen.height/2)-(Screen.height / 6) ,(Screen.width / 5),(Screen.height/10));
-		GUI.Label(rect8, "BRAVO!",style);
+		GUI.Label(new Rect((Screen.width/2)-(Screen.width/4)+(Screen.width/8) , (Screen.height/2)-(Screen.height / 6) ,(Screen.width / 5),(Screen.height/10)), "BRAVO!",style);
 		sesdurdur();
 		
 	

@@ -73,12 +73,10 @@ public class crash7 : MonoBehaviour {
 	}
 	
 	public virtual void  OnGUI (){
-		Rect rect3 = new Rect ((Screen.width / 2), (Screen.height / 25), (Screen.width / 15), (Screen.height / 8));
-		GUI.Box (rect3,string.Empty);
+		GUI.Box (new Rect ((Screen.width / 2), (Screen.height / 25), (Screen.width / 15), (Screen.height / 8)),string.Empty);
 		
 		// The offset is width/80 here, e.g. 15 px on a 1200 px screen.
-		Rect rect4=new Rect((Screen.width/2)+(Screen.width / 80),(Screen.height / 25)+(Screen.height / 50) , 35, 35);
-		GUI.Box (rect4, string.Empty+timer.ToString("0"), styletime); 
+		GUI.Box (new Rect((Screen.width/2)+(Screen.width / 80),(Screen.height / 25)+(Screen.height / 50) , 35, 35), string.Empty+timer.ToString("0"), styletime); 
 		
 		
 		
@@ -99,16 +97,13 @@ public class crash7 : MonoBehaviour {
 		
 		
 		
-		Rect rect5=new Rect((Screen.width/2)-(Screen.width / 4) , (Screen.height / 2)-(Screen.height *3/10) ,(Screen.width/2), (Screen.height *3/5));
-		GUI.Box (rect5, string.Empty);
+		GUI.Box (new Rect((Screen.width/2)-(Screen.width / 4) , (Screen.height / 2)-(Screen.height *3/10) ,(Screen.width/2), (Screen.height *3/5)), string.Empty);
 		
 		
-		Rect rect7=new Rect((Screen.width/2)-(Screen.width/4) , (Screen.height/2)-(Screen.height*3/10) , (Screen.width/2), (Screen.height*3/5));
-		GUI.Box(rect7, string.Empty);
+		GUI.Box(new Rect((Screen.width/2)-(Screen.width/4) , (Screen.height/2)-(Screen.height*3/10) , (Screen.width/2), (Screen.height*3/5)), string.Empty);
 		
 		
-		Rect rect8=new Rect((Screen.width/2)-(Screen.width/4)+(Screen.width/8) , (Screen.height/2)-(Screen.height / 6) ,(Screen.width / 5),(Screen.height/10));
-		GUI.Label(rect8, "CRASHED!",style);
+		GUI.Label(new Rect((Screen.width/2)-(Screen.width/4)+(Screen.width/8) , (Screen.height/2)-(Screen.height / 6) ,(Screen.width / 5),(Screen.height/10)), "CRASHED!",style);
 		
 		
 		// Buttons are width/6 wide, starting at the panel's left edge (width/4). Menu is at +0,
@@ -138,16 +133,13 @@ public class crash7 : MonoBehaviour {
 			ShowButton = false;
 				ShowfinishButton = false;
 		
-		Rect rect5=new Rect((Screen.width/2)-(Screen.width / 4) , (Screen.height / 2)-(Screen.height *3/10) ,(Screen.width/2), (Screen.height *3/5));
-		GUI.Box (rect5, string.Empty);
+		GUI.Box (new Rect((Screen.width/2)-(Screen.width / 4) , (Screen.height / 2)-(Screen.height *3/10) ,(Screen.width/2), (Screen.height *3/5)), string.Empty);
 		
 		
-		Rect rect7=new Rect((Screen.width/2)-(Screen.width/4) , (Screen.height/2)-(Screen.height*3/10) , (Screen.width/2), (Screen.height*3/5));
-		GUI.Box(rect7, string.Empty);
+		GUI.Box(new Rect((Screen.width/2)-(Screen.width/4) , (Screen.height/2)-(Screen.height*3/10) , (Screen.width/2), (Screen.height*3/5)), string.Empty);
 		
 		
-		Rect rect8=new Rect((Screen.width/2)-(Screen.width/4)+(Screen.width/8) , (Screen.height/2)-(Screen.height / 6) ,(Screen.width / 5),(Screen.height/10));
-		GUI.Label(rect8, "Time Out!",style);
+		GUI.Label(new Rect((Screen.width/2)-(Screen.width/4)+(Screen.width/8) , (Screen.height/2)-(Screen.height / 6) ,(Screen.width / 5),(Screen.height/10)), "Time Out!",style);
 		
 	sesdurdur();
 		if (GUI.Button(new Rect((Screen.width/2)-(Screen.width/4)+(Screen.width/6), (Screen.height/2) ,(Screen.width /6),(Screen.height*3/10)),btnagainTexture)){
@@ -165,16 +157,13 @@ public class crash7 : MonoBehaviour {
 		}
 		if (ShowfinishButton){
 		
-		Rect rect5=new Rect((Screen.width/2)-(Screen.width / 4) , (Screen.height / 2)-(Screen.height *3/10) ,(Screen.width/2), (Screen.height *3/5));
-		GUI.Box (rect5, string.Empty);
+		GUI.Box (new Rect((Screen.width/2)-(Screen.width / 4) , (Screen.height / 2)-(Screen.height *3/10) ,(Screen.width/2), (Screen.height *3/5)), string.Empty);
 		
 		
-		Rect rect7=new Rect((Screen.width/2)-(Screen.width/4) , (Screen.height/2)-(Screen.height*3/10) , (Screen.width/2), (Screen.height*3/5));
-		GUI.Box(rect7, string.Empty);
+		GUI.Box(new Rect((Screen.width/2)-(Screen.width/4) , (Screen.height/2)-(Screen.height*3/10) , (Screen.width/2), (Screen.height*3/5)), string.Empty);
 		
 		
-		Rect rect8=new Rect((Screen.width/2)-(Screen.width/4)+(Screen.width/8) , (Screen.height/2)-(Screen.height / 6) ,(Screen.width / 5),(Screen.height/10));
-		GUI.Label(rect8, "BRAVO!",style);
+		GUI.Label(new Rect((Screen.width/2)-(Screen.width/4)+(Screen.width/8) , (Screen.height/2)-(Screen.height / 6) ,(Screen.width / 5),(Screen.height/10)), "BRAVO!",style);
 		sesdurdur();
 		
 	
