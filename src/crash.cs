@@ -24,7 +24,7 @@ public class crash : MonoBehaviour {
     public int reklamgoster = 0;
     public int sesoynatildi = 0;
 
-    // kod baþýnda 0 (öldün arabadan)
+    // kod başında 0 (öldün arabadan)
 
     public void Start()
     {

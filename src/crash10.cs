@@ -20,7 +20,7 @@ public class crash10 : MonoBehaviour {
     public int reklamgoster = 0;
     public int sesoynatildi = 0;
 
-    // kod baþýnda 0 (öldün arabadan)
+    // kod başında 0 (öldün arabadan)
 
     public void Start()
     {
